@@ -43,8 +43,12 @@ namespace FlashUpdate
 		}
 		public void Button5Click(object Sender, System.EventArgs _e1)
 		{
-			// With an empty list SelectedIndex is -1, so this indexer throws before any port is
-			// stored.
+			// With an empty list SelectedIndex is -1 and there is nothing to read, so the step closes
+			// with ComPort still 0, meaning no port was chosen.
+			if (ComboBox1.SelectedIndex < 0) {
+				Close();
+				return;
+			}
 			if (ComboBox1.Items[ComboBox1.SelectedIndex].ToString() == "COM1") {
 				TForm1.ComPort = 1;
 			}
