@@ -41,7 +41,7 @@ namespace FlashUpdate
 			serialPort1.Close();
 			return true;
 		}
-		public void Button5Click(object Sender, System.EventArgs _e1)
+		public void Button5Click(object Sender, System.EventArgs e)
 		{
 			// With an empty list SelectedIndex is -1 and there is nothing to read, so the step closes
 			// with ComPort still 0, meaning no port was chosen.
@@ -100,7 +100,7 @@ namespace FlashUpdate
 		/// <summary>
 		/// Exits the whole program, not just this step.
 		/// </summary>
-		public void Button1Click(object Sender, System.EventArgs _e1)
+		public void Button1Click(object Sender, System.EventArgs e)
 		{
 			Application.Exit();
 		}
