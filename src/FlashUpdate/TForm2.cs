@@ -20,7 +20,7 @@ namespace FlashUpdate
 		public Button Button1;
 		private System.ComponentModel.IContainer components;
 		private System.IO.Ports.SerialPort serialPort1;
-		private System.Windows.Forms.ToolTip toolTip1 = null;
+		private System.Windows.Forms.ToolTip toolTip1;
 		public TForm2()
 		{
 			InitializeComponent();
